@@ -58,9 +58,6 @@ public class AdMobDelegate : MonoBehaviour
 
     public void onRewardBasedVideoRewarded(object sender, Reward args)
     {
-        String type = args.Type;
-        double amount = args.Amount;
-
         // Handler must be set before the first reward arrives or this throws.
         Handler.OnAdComplete(AdHandler.Result.SUCCESS);
         Debug.Log("[AdHandler] AdMob Success");

@@ -26,8 +26,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward : EventArgs
     {
-        public string Type;
-        public double Amount;
     }
 
     public class RewardBasedVideoAd
@@ -68,7 +66,7 @@ namespace GoogleMobileAds.Api
                 return;
             }
             _loaded = false;
-            OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
+            OnAdRewarded?.Invoke(this, new Reward());
         }
     }
 }
